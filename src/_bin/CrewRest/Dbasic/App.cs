@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Threading;
 using System.Text;
 using System.Collections;
+using Timer = System.Windows.Forms.Timer;
 
 using Dbasic.EnhancedControls;
 using Dbasic.CollectionModifiers;
