@@ -111,15 +111,6 @@ public class CrewRestTests {
 	}
 
 	[Fact]
-	public void TimesRunPastMidnight() {
-		Run(p => {
-			Fill(p, "2200", "0930", "0030", "0100");
-			Click(p, "augmented");
-			Assert.Equal(new[] {"0240", "0400", "0730", "2230", "0110", "0110", "0350", "0350", "0630"}, Texts(p, Results));
-		});
-	}
-
-	[Fact]
 	public void FirstBadFieldIsEmptiedAndNothingWorkedOut() {
 		Run(p => {
 			Fill(p, "0800", "abc", "0030", "2500");
@@ -132,7 +123,12 @@ public class CrewRestTests {
 	}
 
 	[Fact]
-	public void DateTimeParseRefusesWhatIsNotATime() {
+	public void TimesRunPastMidnightAndWhatIsNotATimeIsRefused() {
+		Run(p => {
+			Fill(p, "2200", "0930", "0030", "0100");
+			Click(p, "augmented");
+			Assert.Equal(new[] {"0240", "0400", "0730", "2230", "0110", "0110", "0350", "0350", "0630"}, Texts(p, Results));
+		});
 		Other other = new Other(null);
 		Assert.All(new[] {"", "abc", "2500", "930"}, t => Assert.Equal(0, other.DateTimeParse(t, "HHmm")));
 		Assert.Equal(DateTime.Today.Ticks, other.DateTimeParse("0000", "HHmm"));
@@ -169,17 +165,15 @@ public class CrewRestTests {
 
 	[Fact]
 	public void ErrorInAHandlerAsksWhetherToContinue() {
-		string message = null;
-		b4p program = Run(p => {
+		Action<b4p> shortFlight = p => {
 			Fill(p, "0800", "0100", "0030", "0100");
 			Click(p, "augmented");
-		}, p => message = Answer("Yes"), p => Assert.True(p.mainForm.Visible));
+		};
+		string message = null;
+		Run(shortFlight, p => message = Answer("Yes"), p => Assert.True(p.mainForm.Visible));
 		Assert.Contains("An error occurred on sub _main_augmented_click.", message);
 		Assert.Contains("Continue?", message);
-		program = Run(p => {
-			Fill(p, "0800", "0100", "0030", "0100");
-			Click(p, "augmented");
-		}, p => Answer("No"), p => Assert.Fail("the window is still open"));
+		b4p program = Run(shortFlight, p => Answer("No"), p => Assert.Fail("the window is still open"));
 		Assert.Empty(program.htControls);
 	}
 
