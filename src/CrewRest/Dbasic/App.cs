@@ -653,7 +653,7 @@ namespace Dbasic {
 					__main_flb = new FormLib.FormLib((Form)CEnhancedObject.GetControlStringOrRef("main", "CrewRest"), this);
 					htControls["__main_flb"]=__main_flb;
 					CEnhancedObject.htShemotAzamim[__main_flb]="__main_flb";
-					__main_flb.FullScreen(bool.Parse("true".ToLower(cul)), bool.Parse("true".ToLower(cul)));
+					__main_flb.FullScreen(true, true);
 					__main_closeimg.Top = (int)((((Screen.PrimaryScreen.Bounds.Height-52*scaleY)/fixY)-20+52)*fixY);
 					__main_infoimg.Top = (int)((((Screen.PrimaryScreen.Bounds.Height-52*scaleY)/fixY)-20+52)*fixY);
 					__main_crewrest.MyBitmap = Other.GetBitmapFromString("bloc11.jpg");
@@ -662,7 +662,7 @@ namespace Dbasic {
 				__main_errormsg.Text = "Please enter in hhmm - Eg 0100";
 				__main_crewrest.show();
 				__main_closeimg.Focus();
-				inputPanel.Enabled = bool.Parse("false".ToLower(cul));
+				inputPanel.Enabled = false;
 				timeFormat = "HHmm".Replace("M", "m").Replace("S", "s").Replace("T", "t");
 				__main_start1.Text = "";
 				__main_start2.Text = "";
@@ -686,7 +686,7 @@ namespace Dbasic {
 		private string __main_augmented_click() {
 			string ReturnValue="";
 			try { 
-				inputPanel.Enabled = bool.Parse("false".ToLower(cul));
+				inputPanel.Enabled = false;
 				if(Other.DateTimeParse(__main_takeofftime.Text, timeFormat).ToString(cul) == "0") {
 					__main_errormsg.Text = "Error! Enter in hhmm - Eg 0100";
 					__main_errormsg.ForeColor = Color.FromArgb(255, 0, 0);
@@ -710,14 +710,14 @@ namespace Dbasic {
 				} else {
 					__main_errormsg.ForeColor = Color.FromArgb(255, 255, 128);
 					__main_errormsg.Text = "Have a good rest!";
-					inputPanel.Enabled = bool.Parse("false".ToLower(cul));
+					inputPanel.Enabled = false;
 					ReturnValue = new DateTime((long)Other.DateTimeParse(__main_flighttime.Text, timeFormat)).AddHours(0-new DateTime((long)Other.DateTimeParse(__main_aftertakeofftime.Text, timeFormat)).Hour).AddMinutes(0-new DateTime((long)Other.DateTimeParse(__main_aftertakeofftime.Text, timeFormat)).Minute).AddSeconds(0).Ticks.ToString(cul);
 					__main_augresttime.Text = new DateTime((long)(((new DateTime((long)(ReturnValue == "" ? 0 : double.Parse(ReturnValue, cul)))).AddHours(0-new DateTime((long)Other.DateTimeParse(__main_beforelandingtime.Text, timeFormat)).Hour).AddMinutes(0-new DateTime((long)Other.DateTimeParse(__main_beforelandingtime.Text, timeFormat)).Minute).AddSeconds(0).Ticks-Other.DateTimeParse("0000", timeFormat))/3)).ToString(timeFormat, cul);
 					__main_dblresttime.Text = new DateTime((long)(((new DateTime((long)(ReturnValue == "" ? 0 : double.Parse(ReturnValue, cul)))).AddHours(0-new DateTime((long)Other.DateTimeParse(__main_beforelandingtime.Text, timeFormat)).Hour).AddMinutes(0-new DateTime((long)Other.DateTimeParse(__main_beforelandingtime.Text, timeFormat)).Minute).AddSeconds(0).Ticks-Other.DateTimeParse("0000", timeFormat))/2)).ToString(timeFormat, cul);
 					__main_etatime.Text = new DateTime((long)(new DateTime((long)Other.DateTimeParse(__main_takeofftime.Text, timeFormat)).AddHours(new DateTime((long)Other.DateTimeParse(__main_flighttime.Text, timeFormat)).Hour).AddMinutes(new DateTime((long)Other.DateTimeParse(__main_flighttime.Text, timeFormat)).Minute).AddSeconds(0).Ticks)).ToString(timeFormat, cul);
-					__main_labelaug.Visible = bool.Parse("true".ToLower(cul));
-					__main_start3.Visible = bool.Parse("true".ToLower(cul));
-					__main_end3.Visible = bool.Parse("true".ToLower(cul));
+					__main_labelaug.Visible = true;
+					__main_start3.Visible = true;
+					__main_end3.Visible = true;
 					__main_start1.Text = new DateTime((long)(Other.DateTimeParse(__main_takeofftime.Text, timeFormat)+Other.DateTimeParse(__main_aftertakeofftime.Text, timeFormat))).ToString(timeFormat, cul);
 					__main_end1.Text = new DateTime((long)(Other.DateTimeParse(__main_start1.Text, timeFormat)+Other.DateTimeParse(__main_augresttime.Text, timeFormat))).ToString(timeFormat, cul);
 					__main_start2.Text = __main_end1.Text;;
@@ -731,7 +731,7 @@ namespace Dbasic {
 		private string __main_dblcrew_click() {
 			string ReturnValue="";
 			try { 
-				inputPanel.Enabled = bool.Parse("false".ToLower(cul));
+				inputPanel.Enabled = false;
 				if(Other.DateTimeParse(__main_takeofftime.Text, timeFormat).ToString(cul) == "0") {
 					__main_errormsg.Text = "Error! Enter in hhmm - Eg 0100";
 					__main_errormsg.ForeColor = Color.FromArgb(255, 0, 0);
@@ -755,14 +755,14 @@ namespace Dbasic {
 				} else {
 					__main_errormsg.ForeColor = Color.FromArgb(255, 255, 128);
 					__main_errormsg.Text = "Have a good rest!";
-					inputPanel.Enabled = bool.Parse("false".ToLower(cul));
+					inputPanel.Enabled = false;
 					ReturnValue = new DateTime((long)Other.DateTimeParse(__main_flighttime.Text, timeFormat)).AddHours(0-new DateTime((long)Other.DateTimeParse(__main_aftertakeofftime.Text, timeFormat)).Hour).AddMinutes(0-new DateTime((long)Other.DateTimeParse(__main_aftertakeofftime.Text, timeFormat)).Minute).AddSeconds(0).Ticks.ToString(cul);
 					__main_augresttime.Text = new DateTime((long)(((new DateTime((long)(ReturnValue == "" ? 0 : double.Parse(ReturnValue, cul)))).AddHours(0-new DateTime((long)Other.DateTimeParse(__main_beforelandingtime.Text, timeFormat)).Hour).AddMinutes(0-new DateTime((long)Other.DateTimeParse(__main_beforelandingtime.Text, timeFormat)).Minute).AddSeconds(0).Ticks-Other.DateTimeParse("0000", timeFormat))/3)).ToString(timeFormat, cul);
 					__main_dblresttime.Text = new DateTime((long)(((new DateTime((long)(ReturnValue == "" ? 0 : double.Parse(ReturnValue, cul)))).AddHours(0-new DateTime((long)Other.DateTimeParse(__main_beforelandingtime.Text, timeFormat)).Hour).AddMinutes(0-new DateTime((long)Other.DateTimeParse(__main_beforelandingtime.Text, timeFormat)).Minute).AddSeconds(0).Ticks-Other.DateTimeParse("0000", timeFormat))/2)).ToString(timeFormat, cul);
 					__main_etatime.Text = new DateTime((long)(new DateTime((long)Other.DateTimeParse(__main_takeofftime.Text, timeFormat)).AddHours(new DateTime((long)Other.DateTimeParse(__main_flighttime.Text, timeFormat)).Hour).AddMinutes(new DateTime((long)Other.DateTimeParse(__main_flighttime.Text, timeFormat)).Minute).AddSeconds(0).Ticks)).ToString(timeFormat, cul);
-					__main_labelaug.Visible = bool.Parse("false".ToLower(cul));
-					__main_start3.Visible = bool.Parse("false".ToLower(cul));
-					__main_end3.Visible = bool.Parse("false".ToLower(cul));
+					__main_labelaug.Visible = false;
+					__main_start3.Visible = false;
+					__main_end3.Visible = false;
 					__main_start1.Text = new DateTime((long)(Other.DateTimeParse(__main_takeofftime.Text, timeFormat)+Other.DateTimeParse(__main_aftertakeofftime.Text, timeFormat))).ToString(timeFormat, cul);
 					__main_end1.Text = new DateTime((long)(Other.DateTimeParse(__main_start1.Text, timeFormat)+Other.DateTimeParse(__main_dblresttime.Text, timeFormat))).ToString(timeFormat, cul);
 					__main_start2.Text = __main_end1.Text;;
@@ -780,25 +780,25 @@ namespace Dbasic {
 		}
 		private string __main_takeofftime_gotfocus() {
 			try { 
-				inputPanel.Enabled = bool.Parse("true".ToLower(cul));
+				inputPanel.Enabled = true;
 			} catch(Exception ex) {ShowError(ex, "_main_takeofftime_gotfocus"); return "";}
 			return "";
 		}
 		private string __main_flighttime_gotfocus() {
 			try { 
-				inputPanel.Enabled = bool.Parse("true".ToLower(cul));
+				inputPanel.Enabled = true;
 			} catch(Exception ex) {ShowError(ex, "_main_flighttime_gotfocus"); return "";}
 			return "";
 		}
 		private string __main_aftertakeofftime_gotfocus() {
 			try { 
-				inputPanel.Enabled = bool.Parse("true".ToLower(cul));
+				inputPanel.Enabled = true;
 			} catch(Exception ex) {ShowError(ex, "_main_aftertakeofftime_gotfocus"); return "";}
 			return "";
 		}
 		private string __main_beforelandingtime_gotfocus() {
 			try { 
-				inputPanel.Enabled = bool.Parse("true".ToLower(cul));
+				inputPanel.Enabled = true;
 			} catch(Exception ex) {ShowError(ex, "_main_beforelandingtime_gotfocus"); return "";}
 			return "";
 		}
