@@ -56,7 +56,7 @@ namespace Dbasic {
 		}
 
 		private void AddRuntimeEvent(string name, string eventName, string subName) {
-			if(htControls[name] is IEnhancedControl == true) ((IEnhancedControl)htControls[name]).AddRunTimeEvent(eventName, subName);
+			if(htControls[name] is IEnhancedControl) ((IEnhancedControl)htControls[name]).AddRunTimeEvent(eventName, subName);
 			else CEnhancedObject.AddRunTimeEvent(htControls[name], name, eventName, subName);
 		}
 		public bool CompareEqual(string lSide, string rSide) {
@@ -73,7 +73,7 @@ namespace Dbasic {
 		}
 		public bool ShowError(Exception ex, string subName) {
 			Cursor.Current = Cursors.Default;
-			if(this.quitFlag == true) return true;
+			if(this.quitFlag) return true;
 			ArrayList al = new ArrayList();
 			foreach(DictionaryEntry dicEntry in htControls) {
 				Object o = dicEntry.Value;
@@ -102,7 +102,7 @@ namespace Dbasic {
 				Object o = dicEntry.Value;
 				if(o is CEnhancedForm && o != this.mainForm) ((CEnhancedForm)o).Close();
 				else if(o is Timer) ((Timer)o).Enabled = false;
-				try {if(o != null && o is IDisposable) ((IDisposable)o).Dispose();} catch {}
+				try {if(o is IDisposable) ((IDisposable)o).Dispose();} catch {}
 			}
 			htControls.Clear();
 			GC.Collect();
@@ -169,8 +169,7 @@ namespace Dbasic {
 		CEnhancedLabel __main_errormsg;
 		FormLib.FormLib __main_flb;
 		private string _globals() {
-			string functionReturnValue = "";
-			return functionReturnValue;
+			return "";
 		}
 		private void initialize() {
 			htSubs.Add("__main_beforelandingtime_gotfocus", new del0(__main_beforelandingtime_gotfocus));
@@ -646,7 +645,6 @@ namespace Dbasic {
 			htControls.Add("__main_errormsg",__main_errormsg);
 		}
 		private string __main_app_start() {
-			string functionReturnValue = "";
 			try { 
 				if(cPPC.ToLower(cul) == "true") {
 					if(htControls["__main_flb"] != null) CEnhancedObject.htShemotAzamim.Remove(htControls["__main_flb"]);
@@ -663,7 +661,7 @@ namespace Dbasic {
 				__main_crewrest.show();
 				__main_closeimg.Focus();
 				inputPanel.Enabled = false;
-				timeFormat = "HHmm".Replace("M", "m").Replace("S", "s").Replace("T", "t");
+				timeFormat = "HHmm";
 				__main_start1.Text = "";
 				__main_start2.Text = "";
 				__main_start3.Text = "";
@@ -671,7 +669,7 @@ namespace Dbasic {
 				__main_end2.Text = "";
 				__main_end3.Text = "";
 			} catch(Exception ex) {ShowError(ex, "_main_app_start"); return "";}
-			return functionReturnValue;
+			return "";
 		}
 		private string __main_closeimg_click() {
 			try { 
@@ -720,9 +718,9 @@ namespace Dbasic {
 					__main_end3.Visible = true;
 					__main_start1.Text = new DateTime((long)(Other.DateTimeParse(__main_takeofftime.Text, timeFormat)+Other.DateTimeParse(__main_aftertakeofftime.Text, timeFormat))).ToString(timeFormat, cul);
 					__main_end1.Text = new DateTime((long)(Other.DateTimeParse(__main_start1.Text, timeFormat)+Other.DateTimeParse(__main_augresttime.Text, timeFormat))).ToString(timeFormat, cul);
-					__main_start2.Text = __main_end1.Text;;
+					__main_start2.Text = __main_end1.Text;
 					__main_end2.Text = new DateTime((long)(Other.DateTimeParse(__main_start2.Text, timeFormat)+Other.DateTimeParse(__main_augresttime.Text, timeFormat))).ToString(timeFormat, cul);
-					__main_start3.Text = __main_end2.Text;;
+					__main_start3.Text = __main_end2.Text;
 					__main_end3.Text = new DateTime((long)(Other.DateTimeParse(__main_start3.Text, timeFormat)+Other.DateTimeParse(__main_augresttime.Text, timeFormat))).ToString(timeFormat, cul);
 				}
 			} catch(Exception ex) {ShowError(ex, "_main_augmented_click"); return "";}
@@ -765,18 +763,17 @@ namespace Dbasic {
 					__main_end3.Visible = false;
 					__main_start1.Text = new DateTime((long)(Other.DateTimeParse(__main_takeofftime.Text, timeFormat)+Other.DateTimeParse(__main_aftertakeofftime.Text, timeFormat))).ToString(timeFormat, cul);
 					__main_end1.Text = new DateTime((long)(Other.DateTimeParse(__main_start1.Text, timeFormat)+Other.DateTimeParse(__main_dblresttime.Text, timeFormat))).ToString(timeFormat, cul);
-					__main_start2.Text = __main_end1.Text;;
+					__main_start2.Text = __main_end1.Text;
 					__main_end2.Text = new DateTime((long)(Other.DateTimeParse(__main_start2.Text, timeFormat)+Other.DateTimeParse(__main_dblresttime.Text, timeFormat))).ToString(timeFormat, cul);
 				}
 			} catch(Exception ex) {ShowError(ex, "_main_dblcrew_click"); return "";}
 			return "";
 		}
 		private string __main_infoimg_click() {
-			string ReturnValue="";
 			try { 
 				MessageBox.Show("Crew Rest v0.7 by Sam Rowe sam@crewrest.example", "", MessageBoxButtons.OK, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
 			} catch(Exception ex) {ShowError(ex, "_main_infoimg_click"); return "";}
-			return ReturnValue;
+			return "";
 		}
 		private string __main_takeofftime_gotfocus() {
 			try { 
