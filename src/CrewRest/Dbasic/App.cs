@@ -685,22 +685,22 @@ namespace Dbasic {
 			string ReturnValue="";
 			try { 
 				inputPanel.Enabled = false;
-				if(Other.DateTimeParse(__main_takeofftime.Text, timeFormat).ToString(cul) == "0") {
+				if(Other.DateTimeParse(__main_takeofftime.Text, timeFormat) == 0) {
 					__main_errormsg.Text = "Error! Enter in hhmm - Eg 0100";
 					__main_errormsg.ForeColor = Color.FromArgb(255, 0, 0);
 					__main_takeofftime.Text = "";
 					__main_takeofftime.Focus();
-				} else if(Other.DateTimeParse(__main_flighttime.Text, timeFormat).ToString(cul) == "0" && Other.DateTimeParse(__main_takeofftime.Text, timeFormat).ToString(cul) != "0") {
+				} else if(Other.DateTimeParse(__main_flighttime.Text, timeFormat) == 0 && Other.DateTimeParse(__main_takeofftime.Text, timeFormat) != 0) {
 					__main_errormsg.Text = "Error! Enter in hhmm - Eg 0100";
 					__main_errormsg.ForeColor = Color.FromArgb(255, 0, 0);
 					__main_flighttime.Text = "";
 					__main_flighttime.Focus();
-				} else if(Other.DateTimeParse(__main_aftertakeofftime.Text, timeFormat).ToString(cul) == "0") {
+				} else if(Other.DateTimeParse(__main_aftertakeofftime.Text, timeFormat) == 0) {
 					__main_errormsg.Text = "Error! Enter in hhmm - Eg 0100";
 					__main_errormsg.ForeColor = Color.FromArgb(255, 0, 0);
 					__main_aftertakeofftime.Text = "";
 					__main_aftertakeofftime.Focus();
-				} else if(Other.DateTimeParse(__main_beforelandingtime.Text, timeFormat).ToString(cul) == "0") {
+				} else if(Other.DateTimeParse(__main_beforelandingtime.Text, timeFormat) == 0) {
 					__main_errormsg.Text = "Error! Enter in hhmm - Eg 0100";
 					__main_errormsg.ForeColor = Color.FromArgb(255, 0, 0);
 					__main_beforelandingtime.Text = "";
@@ -730,22 +730,22 @@ namespace Dbasic {
 			string ReturnValue="";
 			try { 
 				inputPanel.Enabled = false;
-				if(Other.DateTimeParse(__main_takeofftime.Text, timeFormat).ToString(cul) == "0") {
+				if(Other.DateTimeParse(__main_takeofftime.Text, timeFormat) == 0) {
 					__main_errormsg.Text = "Error! Enter in hhmm - Eg 0100";
 					__main_errormsg.ForeColor = Color.FromArgb(255, 0, 0);
 					__main_takeofftime.Text = "";
 					__main_takeofftime.Focus();
-				} else if(Other.DateTimeParse(__main_flighttime.Text, timeFormat).ToString(cul) == "0" && Other.DateTimeParse(__main_takeofftime.Text, timeFormat).ToString(cul) != "0") {
+				} else if(Other.DateTimeParse(__main_flighttime.Text, timeFormat) == 0 && Other.DateTimeParse(__main_takeofftime.Text, timeFormat) != 0) {
 					__main_errormsg.Text = "Error! Enter in hhmm - Eg 0100";
 					__main_errormsg.ForeColor = Color.FromArgb(255, 0, 0);
 					__main_flighttime.Text = "";
 					__main_flighttime.Focus();
-				} else if(Other.DateTimeParse(__main_aftertakeofftime.Text, timeFormat).ToString(cul) == "0") {
+				} else if(Other.DateTimeParse(__main_aftertakeofftime.Text, timeFormat) == 0) {
 					__main_errormsg.Text = "Error! Enter in hhmm - Eg 0100";
 					__main_errormsg.ForeColor = Color.FromArgb(255, 0, 0);
 					__main_aftertakeofftime.Text = "";
 					__main_aftertakeofftime.Focus();
-				} else if(Other.DateTimeParse(__main_beforelandingtime.Text, timeFormat).ToString(cul) == "0") {
+				} else if(Other.DateTimeParse(__main_beforelandingtime.Text, timeFormat) == 0) {
 					__main_errormsg.Text = "Error! Enter in hhmm - Eg 0100";
 					__main_errormsg.ForeColor = Color.FromArgb(255, 0, 0);
 					__main_beforelandingtime.Text = "";
