@@ -682,7 +682,7 @@ namespace Dbasic {
 			return "";
 		}
 		private string __main_augmented_click() {
-			string ReturnValue="";
+			long fromRestStartToLanding;
 			try { 
 				inputPanel.Enabled = false;
 				if(Other.DateTimeParse(__main_takeofftime.Text, timeFormat) == 0) {
@@ -709,10 +709,10 @@ namespace Dbasic {
 					__main_errormsg.ForeColor = Color.FromArgb(255, 255, 128);
 					__main_errormsg.Text = "Have a good rest!";
 					inputPanel.Enabled = false;
-					ReturnValue = new DateTime((long)Other.DateTimeParse(__main_flighttime.Text, timeFormat)).AddHours(0-new DateTime((long)Other.DateTimeParse(__main_aftertakeofftime.Text, timeFormat)).Hour).AddMinutes(0-new DateTime((long)Other.DateTimeParse(__main_aftertakeofftime.Text, timeFormat)).Minute).AddSeconds(0).Ticks.ToString(cul);
-					__main_augresttime.Text = new DateTime((long)(((new DateTime((long)(ReturnValue == "" ? 0 : double.Parse(ReturnValue, cul)))).AddHours(0-new DateTime((long)Other.DateTimeParse(__main_beforelandingtime.Text, timeFormat)).Hour).AddMinutes(0-new DateTime((long)Other.DateTimeParse(__main_beforelandingtime.Text, timeFormat)).Minute).AddSeconds(0).Ticks-Other.DateTimeParse("0000", timeFormat))/3)).ToString(timeFormat, cul);
-					__main_dblresttime.Text = new DateTime((long)(((new DateTime((long)(ReturnValue == "" ? 0 : double.Parse(ReturnValue, cul)))).AddHours(0-new DateTime((long)Other.DateTimeParse(__main_beforelandingtime.Text, timeFormat)).Hour).AddMinutes(0-new DateTime((long)Other.DateTimeParse(__main_beforelandingtime.Text, timeFormat)).Minute).AddSeconds(0).Ticks-Other.DateTimeParse("0000", timeFormat))/2)).ToString(timeFormat, cul);
-					__main_etatime.Text = new DateTime((long)(new DateTime((long)Other.DateTimeParse(__main_takeofftime.Text, timeFormat)).AddHours(new DateTime((long)Other.DateTimeParse(__main_flighttime.Text, timeFormat)).Hour).AddMinutes(new DateTime((long)Other.DateTimeParse(__main_flighttime.Text, timeFormat)).Minute).AddSeconds(0).Ticks)).ToString(timeFormat, cul);
+					fromRestStartToLanding = new DateTime((long)Other.DateTimeParse(__main_flighttime.Text, timeFormat)).AddHours(-new DateTime((long)Other.DateTimeParse(__main_aftertakeofftime.Text, timeFormat)).Hour).AddMinutes(-new DateTime((long)Other.DateTimeParse(__main_aftertakeofftime.Text, timeFormat)).Minute).Ticks;
+					__main_augresttime.Text = new DateTime((long)((new DateTime(fromRestStartToLanding).AddHours(-new DateTime((long)Other.DateTimeParse(__main_beforelandingtime.Text, timeFormat)).Hour).AddMinutes(-new DateTime((long)Other.DateTimeParse(__main_beforelandingtime.Text, timeFormat)).Minute).Ticks-Other.DateTimeParse("0000", timeFormat))/3)).ToString(timeFormat, cul);
+					__main_dblresttime.Text = new DateTime((long)((new DateTime(fromRestStartToLanding).AddHours(-new DateTime((long)Other.DateTimeParse(__main_beforelandingtime.Text, timeFormat)).Hour).AddMinutes(-new DateTime((long)Other.DateTimeParse(__main_beforelandingtime.Text, timeFormat)).Minute).Ticks-Other.DateTimeParse("0000", timeFormat))/2)).ToString(timeFormat, cul);
+					__main_etatime.Text = new DateTime((long)Other.DateTimeParse(__main_takeofftime.Text, timeFormat)).AddHours(new DateTime((long)Other.DateTimeParse(__main_flighttime.Text, timeFormat)).Hour).AddMinutes(new DateTime((long)Other.DateTimeParse(__main_flighttime.Text, timeFormat)).Minute).ToString(timeFormat, cul);
 					__main_labelaug.Visible = true;
 					__main_start3.Visible = true;
 					__main_end3.Visible = true;
@@ -727,7 +727,7 @@ namespace Dbasic {
 			return "";
 		}
 		private string __main_dblcrew_click() {
-			string ReturnValue="";
+			long fromRestStartToLanding;
 			try { 
 				inputPanel.Enabled = false;
 				if(Other.DateTimeParse(__main_takeofftime.Text, timeFormat) == 0) {
@@ -754,10 +754,10 @@ namespace Dbasic {
 					__main_errormsg.ForeColor = Color.FromArgb(255, 255, 128);
 					__main_errormsg.Text = "Have a good rest!";
 					inputPanel.Enabled = false;
-					ReturnValue = new DateTime((long)Other.DateTimeParse(__main_flighttime.Text, timeFormat)).AddHours(0-new DateTime((long)Other.DateTimeParse(__main_aftertakeofftime.Text, timeFormat)).Hour).AddMinutes(0-new DateTime((long)Other.DateTimeParse(__main_aftertakeofftime.Text, timeFormat)).Minute).AddSeconds(0).Ticks.ToString(cul);
-					__main_augresttime.Text = new DateTime((long)(((new DateTime((long)(ReturnValue == "" ? 0 : double.Parse(ReturnValue, cul)))).AddHours(0-new DateTime((long)Other.DateTimeParse(__main_beforelandingtime.Text, timeFormat)).Hour).AddMinutes(0-new DateTime((long)Other.DateTimeParse(__main_beforelandingtime.Text, timeFormat)).Minute).AddSeconds(0).Ticks-Other.DateTimeParse("0000", timeFormat))/3)).ToString(timeFormat, cul);
-					__main_dblresttime.Text = new DateTime((long)(((new DateTime((long)(ReturnValue == "" ? 0 : double.Parse(ReturnValue, cul)))).AddHours(0-new DateTime((long)Other.DateTimeParse(__main_beforelandingtime.Text, timeFormat)).Hour).AddMinutes(0-new DateTime((long)Other.DateTimeParse(__main_beforelandingtime.Text, timeFormat)).Minute).AddSeconds(0).Ticks-Other.DateTimeParse("0000", timeFormat))/2)).ToString(timeFormat, cul);
-					__main_etatime.Text = new DateTime((long)(new DateTime((long)Other.DateTimeParse(__main_takeofftime.Text, timeFormat)).AddHours(new DateTime((long)Other.DateTimeParse(__main_flighttime.Text, timeFormat)).Hour).AddMinutes(new DateTime((long)Other.DateTimeParse(__main_flighttime.Text, timeFormat)).Minute).AddSeconds(0).Ticks)).ToString(timeFormat, cul);
+					fromRestStartToLanding = new DateTime((long)Other.DateTimeParse(__main_flighttime.Text, timeFormat)).AddHours(-new DateTime((long)Other.DateTimeParse(__main_aftertakeofftime.Text, timeFormat)).Hour).AddMinutes(-new DateTime((long)Other.DateTimeParse(__main_aftertakeofftime.Text, timeFormat)).Minute).Ticks;
+					__main_augresttime.Text = new DateTime((long)((new DateTime(fromRestStartToLanding).AddHours(-new DateTime((long)Other.DateTimeParse(__main_beforelandingtime.Text, timeFormat)).Hour).AddMinutes(-new DateTime((long)Other.DateTimeParse(__main_beforelandingtime.Text, timeFormat)).Minute).Ticks-Other.DateTimeParse("0000", timeFormat))/3)).ToString(timeFormat, cul);
+					__main_dblresttime.Text = new DateTime((long)((new DateTime(fromRestStartToLanding).AddHours(-new DateTime((long)Other.DateTimeParse(__main_beforelandingtime.Text, timeFormat)).Hour).AddMinutes(-new DateTime((long)Other.DateTimeParse(__main_beforelandingtime.Text, timeFormat)).Minute).Ticks-Other.DateTimeParse("0000", timeFormat))/2)).ToString(timeFormat, cul);
+					__main_etatime.Text = new DateTime((long)Other.DateTimeParse(__main_takeofftime.Text, timeFormat)).AddHours(new DateTime((long)Other.DateTimeParse(__main_flighttime.Text, timeFormat)).Hour).AddMinutes(new DateTime((long)Other.DateTimeParse(__main_flighttime.Text, timeFormat)).Minute).ToString(timeFormat, cul);
 					__main_labelaug.Visible = false;
 					__main_start3.Visible = false;
 					__main_end3.Visible = false;
