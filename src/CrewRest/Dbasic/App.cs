@@ -95,7 +95,7 @@ namespace Dbasic {
 		public void CloseProgram() {
 			quitFlag = true;
 			shownForm = null;
-			if(this.CEnhancedObject.htShemotAzamim != null) this.CEnhancedObject.htShemotAzamim.Clear();
+			if(this.CEnhancedObject.htObjectNames != null) this.CEnhancedObject.htObjectNames.Clear();
 			foreach(DictionaryEntry de in htStreams) ((IStream)de.Value).Close();
 			htStreams.Clear();
 			foreach(DictionaryEntry dicEntry in htControls) {
@@ -647,10 +647,10 @@ namespace Dbasic {
 		private string __main_app_start() {
 			try { 
 				if(cPPC.ToLower(cul) == "true") {
-					if(htControls["__main_flb"] != null) CEnhancedObject.htShemotAzamim.Remove(htControls["__main_flb"]);
+					if(htControls["__main_flb"] != null) CEnhancedObject.htObjectNames.Remove(htControls["__main_flb"]);
 					__main_flb = new FormLib.FormLib((Form)CEnhancedObject.GetControlStringOrRef("main", "CrewRest"), this);
 					htControls["__main_flb"]=__main_flb;
-					CEnhancedObject.htShemotAzamim[__main_flb]="__main_flb";
+					CEnhancedObject.htObjectNames[__main_flb]="__main_flb";
 					__main_flb.FullScreen(true, true);
 					__main_closeimg.Top = (int)((((Screen.PrimaryScreen.Bounds.Height-52*scaleY)/fixY)-20+52)*fixY);
 					__main_infoimg.Top = (int)((((Screen.PrimaryScreen.Bounds.Height-52*scaleY)/fixY)-20+52)*fixY);
