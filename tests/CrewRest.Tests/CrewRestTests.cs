@@ -10,16 +10,19 @@ using Xunit;
 public class CrewRestTests {
 	// Starts the program as b4p.Main does, on an STA thread, and runs each step in turn from its own message loop.
 	// A step that opens a message box waits in it while the next step answers it. Returns once the program has ended.
+	// A step is posted only once the one before has begun, and none once the program is closing.
 	static b4p Run(params Action<b4p>[] steps) {
 		b4p program = null;
 		Exception failure = null;
 		Thread thread = new Thread(() => {
-			int next = 0;
+			int next = 0, started = 0;
 			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer {Interval = 300};
 			timer.Tick += (s, e) => {
 				program = (b4p)Thread.GetData(Thread.GetNamedDataSlot("b4p"));
+				if(started < next || program.quitFlag) return;
 				int step = next++;
 				program.mainForm.BeginInvoke((MethodInvoker)delegate {
+					started++;
 					try {
 						if(step < steps.Length) steps[step](program);
 						else {timer.Stop(); program.mainForm.Close();}
@@ -35,6 +38,7 @@ public class CrewRestTests {
 			timer.Stop();
 		});
 		thread.SetApartmentState(ApartmentState.STA);
+		thread.IsBackground = true;
 		thread.Start();
 		bool ended = thread.Join(60000);
 		if(failure != null) throw new Exception(failure.Message, failure);
